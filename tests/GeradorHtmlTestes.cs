@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using GeradorLaudoSclvDominio;
-using GeradorLaudoSclvHtml;
 using Xunit;
 
 namespace GeradorLaudoSclvHtml.Testes
