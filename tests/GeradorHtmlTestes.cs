@@ -11,6 +11,7 @@ namespace GeradorLaudoSclvHtml.Testes
     public class GeradorHtmlTestes : IDisposable
     {
         private readonly string pasta = Path.Combine(Path.GetTempPath(), "sclv_" + Guid.NewGuid().ToString("N"));
+        private static readonly Regex marcadorDosModelos = new Regex(@"\[\w[\w ]+\]");
 
         public void Dispose()
         {
@@ -52,7 +53,7 @@ namespace GeradorLaudoSclvHtml.Testes
                 Assert.Contains(valor, html);
             Assert.DoesNotContain("REPROVADO", html);
             Assert.DoesNotContain("APONTAMENTOS", html);
-            Assert.DoesNotMatch(new Regex(@"\[\w[\w ]+\]"), html);
+            Assert.DoesNotMatch(marcadorDosModelos, html);
         }
 
         [Fact]
@@ -69,7 +70,7 @@ namespace GeradorLaudoSclvHtml.Testes
             Assert.Contains("Página 2 de 2", html);
             Assert.Matches(new Regex(@"<tr style='background: #BEBEBE'>\s*<td[^>]*>G1</td>\s*<td[^>]*>Iluminação</td>"), html);
             Assert.Matches(new Regex(@"<td[^>]*>G1\.1</td>\s*<td[^>]*>Farol</td>\s*<td[^>]*></td>\s*<td[^>]*>X</td>\s*<td[^>]*></td>\s*<td[^>]*>Queimado</td>"), html);
-            Assert.DoesNotMatch(new Regex(@"\[\w[\w ]+\]"), html);
+            Assert.DoesNotMatch(marcadorDosModelos, html);
         }
 
         [Fact]
