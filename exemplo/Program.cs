@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using GeradorLaudoSclvDominio;
 using GeradorLaudoSclvHtml;
@@ -14,6 +16,15 @@ namespace Exemplo
             string pasta = args[0];
             string situacao = args.Length > 1 ? args[1] : "aprovado";
             Directory.CreateDirectory(pasta);
+
+            // Logo da ECV de exemplo: uma imagem vazia (transparente).
+            byte[] logoECV;
+            using (Bitmap logo = new Bitmap(160, 60))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                logo.Save(ms, ImageFormat.Png);
+                logoECV = ms.ToArray();
+            }
 
             EntradaLaudoSCLV entrada = new EntradaLaudoSCLV
             {
@@ -44,6 +55,7 @@ namespace Exemplo
                 },
                 ECV = new ECV
                 {
+                    LogoECV = logoECV,
                     RazaoSocial = "Vistoria Exemplo Ltda",
                     CNPJ = "11.222.333/0001-44",
                     Endereco = "Av. Sete de Setembro, 100",

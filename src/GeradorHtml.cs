@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Drawing;
 using GeradorLaudoSclvDominio;
@@ -14,6 +15,7 @@ namespace GeradorLaudoSclvHtml
 
         private byte[] GetBytesFromImage(Image imageIn)
         {
+            using (imageIn)
             using (MemoryStream ms = new MemoryStream())
             {
                 imageIn.Save(ms, ImageFormat.Jpeg);
@@ -34,7 +36,7 @@ namespace GeradorLaudoSclvHtml
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -51,7 +53,7 @@ namespace GeradorLaudoSclvHtml
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -124,8 +126,8 @@ namespace GeradorLaudoSclvHtml
             {
                 string htmlServico = GeradorLaudoSclvHtml.Properties.Resources.laudo_sclv_servico;
 
-                htmlServico = htmlServico.Replace("[Servico1]", (!string.IsNullOrEmpty(servico.ServicoColuna1)) ? servico.ServicoColuna1 : string.Empty);
-                htmlServico = htmlServico.Replace("[Servico2]", (!string.IsNullOrEmpty(servico.ServicoColuna1)) ? servico.ServicoColuna2 : string.Empty);
+                htmlServico = htmlServico.Replace("[Servico1]", (!string.IsNullOrEmpty(servico.ServicoColuna1)) ? WebUtility.HtmlEncode(servico.ServicoColuna1) : string.Empty);
+                htmlServico = htmlServico.Replace("[Servico2]", (!string.IsNullOrEmpty(servico.ServicoColuna2)) ? WebUtility.HtmlEncode(servico.ServicoColuna2) : string.Empty);
                 sb_servico.Append(htmlServico);
             }
 
@@ -138,15 +140,15 @@ namespace GeradorLaudoSclvHtml
                 conteudo_laudo = conteudo_laudo.Replace("[SERVICOS]", "");
             }
 
-            conteudo_laudo = conteudo_laudo.Replace("[Nome]", entrada.Proprietario.Nome);
+            conteudo_laudo = conteudo_laudo.Replace("[Nome]", WebUtility.HtmlEncode(entrada.Proprietario.Nome));
             conteudo_laudo = conteudo_laudo.Replace("[Cpf_Cnpj]", entrada.Proprietario.CPF_CNPJ);
-            conteudo_laudo = conteudo_laudo.Replace("[Municipio]", entrada.Proprietario.Municipio);
+            conteudo_laudo = conteudo_laudo.Replace("[Municipio]", WebUtility.HtmlEncode(entrada.Proprietario.Municipio));
             conteudo_laudo = conteudo_laudo.Replace("[Cep]", entrada.Proprietario.CEP);
-            conteudo_laudo = conteudo_laudo.Replace("[Endereco]", entrada.Proprietario.Endereco);
+            conteudo_laudo = conteudo_laudo.Replace("[Endereco]", WebUtility.HtmlEncode(entrada.Proprietario.Endereco));
             conteudo_laudo = conteudo_laudo.Replace("[Uf]", entrada.Proprietario.UF);
             conteudo_laudo = conteudo_laudo.Replace("[Placa]", entrada.Veiculo.Placa);
-            conteudo_laudo = conteudo_laudo.Replace("[MarcaModelo]", entrada.Veiculo.MarcaModelo);
-            conteudo_laudo = conteudo_laudo.Replace("[Cor]", entrada.Veiculo.Cor);
+            conteudo_laudo = conteudo_laudo.Replace("[MarcaModelo]", WebUtility.HtmlEncode(entrada.Veiculo.MarcaModelo));
+            conteudo_laudo = conteudo_laudo.Replace("[Cor]", WebUtility.HtmlEncode(entrada.Veiculo.Cor));
             conteudo_laudo = conteudo_laudo.Replace("[AnoFabricacao]", entrada.Veiculo.AnoFabricacao);
             conteudo_laudo = conteudo_laudo.Replace("[TipoVeiculo]", entrada.Veiculo.TipoVeiculo);
             conteudo_laudo = conteudo_laudo.Replace("[EspecieVeiculo]", entrada.Veiculo.Especie);
@@ -175,28 +177,28 @@ namespace GeradorLaudoSclvHtml
 
             if (!string.IsNullOrEmpty(entrada.Vistoria.MensagemApontamentoPlacaLacre))
             {
-                msg_placa_lacre = "<div class='content_line' style='color:red; font-size: 12px'>" + entrada.Vistoria.MensagemApontamentoPlacaLacre + "</div>";
+                msg_placa_lacre = "<div class='content_line' style='color:red; font-size: 12px'>" + WebUtility.HtmlEncode(entrada.Vistoria.MensagemApontamentoPlacaLacre) + "</div>";
             }
 
             conteudo_laudo = conteudo_laudo.Replace("[MsgApontamentoPlacaLacre]", msg_placa_lacre);
             conteudo_laudo = conteudo_laudo.Replace("[FotoTraseira]", fotoTraseira_file);
             conteudo_laudo = conteudo_laudo.Replace("[FotoChassi]", fotoChassi_file);
             conteudo_laudo = conteudo_laudo.Replace("[FotoMotor]", fotoMotor_file);
-            conteudo_laudo = conteudo_laudo.Replace("[LegendaFotoExtra]", entrada.Documento.RotuloFotoExtra);
+            conteudo_laudo = conteudo_laudo.Replace("[LegendaFotoExtra]", WebUtility.HtmlEncode(entrada.Documento.RotuloFotoExtra));
             conteudo_laudo = conteudo_laudo.Replace("[FotoExtra]", fotoExtra_file);
             conteudo_laudo = conteudo_laudo.Replace("[LogoEcv]", logoECV_file);
-            conteudo_laudo = conteudo_laudo.Replace("[EcvRazaoSocial]", entrada.ECV.RazaoSocial);
+            conteudo_laudo = conteudo_laudo.Replace("[EcvRazaoSocial]", WebUtility.HtmlEncode(entrada.ECV.RazaoSocial));
             conteudo_laudo = conteudo_laudo.Replace("[EcvCnpj]", entrada.ECV.CNPJ);
-            conteudo_laudo = conteudo_laudo.Replace("[EcvEndereco]", entrada.ECV.Endereco);
-            conteudo_laudo = conteudo_laudo.Replace("[EcvPortaria]", entrada.ECV.Portaria);
-            conteudo_laudo = conteudo_laudo.Replace("[EcvLabelValidadePortaria]", entrada.ECV.LabelValidadePortaria);
+            conteudo_laudo = conteudo_laudo.Replace("[EcvEndereco]", WebUtility.HtmlEncode(entrada.ECV.Endereco));
+            conteudo_laudo = conteudo_laudo.Replace("[EcvPortaria]", WebUtility.HtmlEncode(entrada.ECV.Portaria));
+            conteudo_laudo = conteudo_laudo.Replace("[EcvLabelValidadePortaria]", WebUtility.HtmlEncode(entrada.ECV.LabelValidadePortaria));
             conteudo_laudo = conteudo_laudo.Replace("[EcvValidadePortaria]", entrada.ECV.ValidadePortaria);
-            conteudo_laudo = conteudo_laudo.Replace("[EcvMunicipio]", entrada.ECV.Municipio);
+            conteudo_laudo = conteudo_laudo.Replace("[EcvMunicipio]", WebUtility.HtmlEncode(entrada.ECV.Municipio));
             conteudo_laudo = conteudo_laudo.Replace("[EcvUf]", entrada.ECV.UF);
             conteudo_laudo = conteudo_laudo.Replace("[EcvCep]", entrada.ECV.CEP);
             conteudo_laudo = conteudo_laudo.Replace("[EcvTelefone]", entrada.ECV.Telefone);
-            conteudo_laudo = conteudo_laudo.Replace("[Observacoes]", entrada.Vistoria.Observacoes);
-            conteudo_laudo = conteudo_laudo.Replace("[NomeVistoriador]", entrada.Vistoria.NomeVistoriador);
+            conteudo_laudo = conteudo_laudo.Replace("[Observacoes]", WebUtility.HtmlEncode(entrada.Vistoria.Observacoes));
+            conteudo_laudo = conteudo_laudo.Replace("[NomeVistoriador]", WebUtility.HtmlEncode(entrada.Vistoria.NomeVistoriador));
             conteudo_laudo = conteudo_laudo.Replace("[MatriculaVistoriador]", entrada.Vistoria.MatriculaVistoriador);
             conteudo_laudo = conteudo_laudo.Replace("[NumeroUGC]", entrada.Documento.NumeroUGC);
             conteudo_laudo = conteudo_laudo.Replace("[DataHoraEmissao]", entrada.Documento.DataHoraEmissao);
@@ -252,7 +254,7 @@ namespace GeradorLaudoSclvHtml
                 {
                     sbGrupoItens.AppendLine("<tr style='background: #BEBEBE'>");
                     sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + item.Codigo + "</td>");
-                    sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + item.NomeGrupo + "</td>");
+                    sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + WebUtility.HtmlEncode(item.NomeGrupo) + "</td>");
                     sbGrupoItens.AppendLine("<td style='border: 1px solid'></td>");
                     sbGrupoItens.AppendLine("<td style='border: 1px solid'></td>");
                     sbGrupoItens.AppendLine("<td style='border: 1px solid'></td>");
@@ -263,11 +265,11 @@ namespace GeradorLaudoSclvHtml
                     {
                         sbGrupoItens.AppendLine("<tr>");
                         sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + itemT.CodigoItem + "</td>");
-                        sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + itemT.NomeItem + "</td>");
+                        sbGrupoItens.AppendLine("<td style='border-bottom: 1px solid'>" + WebUtility.HtmlEncode(itemT.NomeItem) + "</td>");
                         sbGrupoItens.AppendLine("<td style='text-align: center; border: 1px solid'>" + (itemT.Aprovado ? "X" : string.Empty) + "</td>");
                         sbGrupoItens.AppendLine("<td style='text-align: center; border: 1px solid'>" + (itemT.Reprovado ? "X" : string.Empty) + "</td>");
                         sbGrupoItens.AppendLine("<td style='text-align: center; border: 1px solid'>" + (itemT.NaoAplicavel ? "X" : string.Empty) + "</td>");
-                        sbGrupoItens.AppendLine("<td style='padding: 0px 4px; border-bottom: 1px solid'>" + itemT.Condicao + "</td>");
+                        sbGrupoItens.AppendLine("<td style='padding: 0px 4px; border-bottom: 1px solid'>" + WebUtility.HtmlEncode(itemT.Condicao) + "</td>");
                         sbGrupoItens.AppendLine("</tr>");
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using GeradorLaudoSclvDominio;
@@ -25,7 +26,7 @@ namespace GeradorLaudoSclvHtml.Testes
             {
                 Documento = new Documento { Aprovado = aprovado, AprovadoComApontamentos = apontamentos, NumeroLaudoDETRAN = "LD-77", NumeroSCLV = "SC-42", DataValidade = "12/01/2027", RotuloFotoExtra = "Painel", NumeroUGC = "UGC-9", DataHoraEmissao = "13/12/2026 10:00", ProcureDETRAN = flags, DiveregenciaDados = flags, VeiculoComRestricoes = flags, DiveregenciaDadosBIN = flags },
                 Vistoria = new Vistoria { FotoChassi = new byte[] { 1, 2, 3 }, FotoMotor = new byte[] { 4 }, FotoTraseira = new byte[] { 5 }, Plaqueta = flags, Recall = flags, DificilAcesso = flags, DataHoraVistoria = "13/12/2026 09:00", NumeroMotor = "MOT123", Km = "45000", NumeroChassi = "9BWZZZ377VT004251", NumeroLacre = "L-555", VinRegravado = "NÃO", ApontamentoPlacaLacre = "OK", ParaBrisaTrincado = "NÃO", Observacoes = "Sem observações", NomeVistoriador = "João Silva", MatriculaVistoriador = "M-321" },
-                ECV = new ECV { RazaoSocial = "Vistorias Bahia Ltda", CNPJ = "12.345.678/0001-90", Endereco = "Rua A, 10", Portaria = "P-1", LabelValidadePortaria = "Validade:", ValidadePortaria = "31/12/2027", Municipio = "Salvador", UF = "BA", CEP = "40000-000", Telefone = "(71) 3333-4444" },
+                ECV = new ECV { LogoECV = new byte[] { 6 }, RazaoSocial = "Vistorias Bahia Ltda", CNPJ = "12.345.678/0001-90", Endereco = "Rua A, 10", Portaria = "P-1", LabelValidadePortaria = "Validade:", ValidadePortaria = "31/12/2027", Municipio = "Salvador", UF = "BA", CEP = "40000-000", Telefone = "(71) 3333-4444" },
                 Proprietario = new Proprietario { Nome = "Maria Souza", CPF_CNPJ = "123.456.789-00", Municipio = "Feira de Santana", CEP = "44000-000", Endereco = "Av. B, 20", UF = "BA" },
                 Veiculo = new Veiculo { Placa = "ABC1D23", MarcaModelo = "VW/GOL", Cor = "PRATA", AnoFabricacao = "2015", TipoVeiculo = "AUTOMOVEL", Especie = "PASSAGEIRO", AnoModelo = "2016", Carrocaria = "NENHUMA", Combustivel = "FLEX", Categoria = "PARTICULAR", CapacidadePassageiros = "5", Potencia = "80CV", CapacidadeCarga = "0,4", CMT = "1,5", Cilindrada = "1000", PBT = "1,4", NumeroEixos = "2" },
                 Servicos = new List<Servico> { new Servico { ServicoColuna1 = "Transferência", ServicoColuna2 = "Mudança de cor" } },
@@ -50,7 +51,7 @@ namespace GeradorLaudoSclvHtml.Testes
                 Assert.True(File.Exists(Path.Combine(pasta, arquivo)), arquivo);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(pasta, "sclv_img_foto_chassi.jpg")));
             foreach (string valor in new[] { "APROVADO", "Página 1 de 1", "charset=windows-1252", "href=\"sclv_sclv_css.css\"", "src=\"sclv_img_situacao.jpg\"", "LD-77", "SC-42", "Maria Souza", "9BWZZZ377VT004251", "João Silva", "Transferência", "Mudança de cor", "Vistorias Bahia Ltda", "Painel", "ABC1D23" })
-                Assert.Contains(valor, html);
+                Assert.Contains(valor, WebUtility.HtmlDecode(html));
             Assert.DoesNotContain("REPROVADO", html);
             Assert.DoesNotContain("APONTAMENTOS", html);
             Assert.DoesNotMatch(marcadorDosModelos, html);
@@ -64,7 +65,7 @@ namespace GeradorLaudoSclvHtml.Testes
             Assert.Contains("APROVADO COM APONTAMENTOS", html);
             Assert.DoesNotContain("Farol", html);
 
-            html = Gera(NovaEntrada(aprovado: false));
+            html = WebUtility.HtmlDecode(Gera(NovaEntrada(aprovado: false)));
             Assert.Contains("class=\"reprovado\"", html);
             Assert.Contains("Página 1 de 2", html);
             Assert.Contains("Página 2 de 2", html);
@@ -93,24 +94,26 @@ namespace GeradorLaudoSclvHtml.Testes
         {
             Gera(NovaEntrada());
             Assert.False(File.Exists(Path.Combine(pasta, "sclv_img_foto_extra.jpg")));
-            Assert.False(File.Exists(Path.Combine(pasta, "sclv_img_logo_ecv.jpg")));
         }
 
         [Fact]
         public void MensagemApontamentoPlacaLacre()
         {
             EntradaLaudoSCLV entrada = NovaEntrada();
-            entrada.Vistoria.MensagemApontamentoPlacaLacre = "Lacre rompido";
-            Assert.Contains("<div class='content_line' style='color:red; font-size: 12px'>Lacre rompido</div>", Gera(entrada));
+            entrada.Vistoria.MensagemApontamentoPlacaLacre = "Lacre <b>rompido</b> & solto";
+            entrada.Vistoria.Observacoes = "<script>alert(1)</script>";
+            string html = Gera(entrada);
+            Assert.Contains("<div class='content_line' style='color:red; font-size: 12px'>Lacre &lt;b&gt;rompido&lt;/b&gt; &amp; solto</div>", html);
+            Assert.Contains("&lt;script&gt;alert(1)&lt;/script&gt;", html);
 
             entrada.Vistoria.MensagemApontamentoPlacaLacre = "";
             Assert.DoesNotContain("content_line", Gera(entrada));
         }
 
         [Fact]
-        public void PastaInexistenteDevolveNull()
+        public void PastaInexistenteLancaExcecao()
         {
-            Assert.Null(new GeradorHtml().GeraHtml(NovaEntrada(), pasta));
+            Assert.ThrowsAny<IOException>(() => new GeradorHtml().GeraHtml(NovaEntrada(), pasta));
         }
     }
 }
