@@ -50,8 +50,9 @@ namespace GeradorLaudoSclvHtml.Testes
             foreach (string arquivo in new[] { "sclv_img_logo_detranba.jpg", "sclv_img_situacao.jpg", "sclv_img_foto_chassi.jpg", "sclv_img_foto_motor.jpg", "sclv_img_logo_traseira.jpg", "sclv_sclv_css.css" })
                 Assert.True(File.Exists(Path.Combine(pasta, arquivo)), arquivo);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(pasta, "sclv_img_foto_chassi.jpg")));
+            string texto = WebUtility.HtmlDecode(html);
             foreach (string valor in new[] { "APROVADO", "Página 1 de 1", "charset=windows-1252", "href=\"sclv_sclv_css.css\"", "src=\"sclv_img_situacao.jpg\"", "LD-77", "SC-42", "Maria Souza", "9BWZZZ377VT004251", "João Silva", "Transferência", "Mudança de cor", "Vistorias Bahia Ltda", "Painel", "ABC1D23" })
-                Assert.Contains(valor, WebUtility.HtmlDecode(html));
+                Assert.Contains(valor, texto);
             Assert.DoesNotContain("REPROVADO", html);
             Assert.DoesNotContain("APONTAMENTOS", html);
             Assert.DoesNotMatch(marcadorDosModelos, html);
