@@ -171,9 +171,7 @@ namespace GeradorLaudoSclvHtml
             conteudo_laudo = conteudo_laudo.Replace("[ApontamentoPlacaLacre]", entrada.Vistoria.ApontamentoPlacaLacre);
             conteudo_laudo = conteudo_laudo.Replace("[ParaBrisaTrincado]", entrada.Vistoria.ParaBrisaTrincado);
 
-            string msg_placa_lacre;
-
-            msg_placa_lacre = " ";
+            string msg_placa_lacre = " ";
 
             if (!string.IsNullOrEmpty(entrada.Vistoria.MensagemApontamentoPlacaLacre))
             {
